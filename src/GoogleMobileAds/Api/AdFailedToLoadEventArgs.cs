@@ -1,0 +1,20 @@
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public AdFailedToLoadEventArgs()
+        {
+        }
+
+        /// <summary>
+        /// Description of the load failure; null until something assigns it.
+        /// </summary>
+        public string Message
+        {
+            get;
+            set;
+        }
+    }
+}
