@@ -1,10 +1,8 @@
-using EnergyBarToolkit;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Advertisements;
 using Facebook.Unity;
 using Firebase.Analytics;
 
@@ -491,10 +489,10 @@ public class GamePlay : MonoBehaviour
         // Timer counts down in scaled seconds, so pausing stops it. It can go negative, and then
         // the formatted text shows negative values.
         Timer = Timer - Time.deltaTime;
-        // Example: Timer 125.4 gives minutes 2 and seconds 5, shown as " 02 : 05". RoundToInt can
-        // also give 60, e.g. 119.7 shows " 01 : 60".
+        // Example: Timer 125.4 gives minutes 2 and seconds 5, shown as " 02 : 05"; 119.7 shows
+        // " 01 : 59".
         float minutes = Mathf.Floor(Timer / 60);
-        float seconds = Mathf.RoundToInt(Timer % 60);
+        float seconds = Mathf.Floor(Timer % 60);
         TimerText.text = " " + minutes.ToString("00") + " : " + seconds.ToString("00");
         switch (Pnl)
         {

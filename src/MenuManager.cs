@@ -250,6 +250,7 @@ public class MenuManager : MonoBehaviour
 
 
         PlayerPrefs.SetInt("LevelNumber", a);
+        LevelNo = a;
         // Async loading lets the loading panel show while the scene loads.
         SceneManager.LoadSceneAsync("GamePlay");
 
