@@ -69,7 +69,8 @@ public class WorldTests : GameTest
         Run("click ForLevelOne.ForPunchTut", "click ForLevelOne.ForPunchTut", "click ForLevelOne.ForShield");
         Assert.False(Shown("kicktut") || Shown("defendtut"));
         Level(1);
-        Run("touch Player TutorialZone", "touch Player TutorialZone", "touch Player TutorialZone");
+        Run("touch Player RunTutZone", "touch Player TutorialZone", "touch Player TutorialZone", "touch Player TutorialZone");
+        Assert.True(Shown("SprintTuT"));
         Assert.Equal(30, GamePlay.Score);
         Assert.False(Obj("TutorialZone").GetComponent<BoxCollider>().enabled);
         Run("click ForLevelOne.ForPunchTut");
@@ -115,7 +116,7 @@ public class WorldTests : GameTest
         Assert.True(Shown("InGameDes") && Shown("GreenPoint"));
 
         Level(5);
-        Run("touch Foot Hospital", "touch Foot HealthC", "touch Foot MoneyPickup", "touch Player RunTutZone");
+        Run("touch Foot Hospital", "touch Foot HealthC", "touch Foot MoneyPickup");
         Assert.Equal(0, GamePlay.Score);
         Assert.True(Shown("Hospital") && Shown("HealthC") && Shown("MoneyPickup"));
         Run("touch Player Hospital", "touch Player Hospital");
