@@ -70,7 +70,7 @@ public class GamePlay : MonoBehaviour
     public AudioClip SoundClick;
     public GameObject L1, L2, L3, L4, L5, L6, L7, L8, L9, L10, L11, L12, L13, L14, L15, L16, L17, L18, L19, L20;
     public AudioClip Levelcomp, LevelFail;
-    bool boolCmp, boolFail;
+    bool boolCmp, boolFail, boolWin;
     public GameObject Run, Map, Kick, Punch, Fly, flyDes;
     private MoveBehaviour moveBehaviourScript;
     public static GamePlay manager;
@@ -486,9 +486,8 @@ public class GamePlay : MonoBehaviour
 
         }
         sliderH.value = Health.CurrentHp;
-        // Timer counts down in scaled seconds, so pausing stops it. It can go negative, and then
-        // the formatted text shows negative values.
-        Timer = Timer - Time.deltaTime;
+        // Timer counts down in scaled seconds, so pausing stops it, and stops at zero.
+        Timer = Mathf.Max(Timer - Time.deltaTime, 0);
         // Example: Timer 125.4 gives minutes 2 and seconds 5, shown as " 02 : 05"; 119.7 shows
         // " 01 : 59".
         float minutes = Mathf.Floor(Timer / 60);
@@ -576,27 +575,32 @@ public class GamePlay : MonoBehaviour
         // never completes the level even if Score has reached TotalCash.
         if (sliderH.value <= 0 || Timer < 1)
         {
-            // GameOver also starts again on every frame of the losing condition; boolFail makes
-            // sure the payout and fail sound run only once.
-            StartCoroutine(GameOver());
+            // DeathPlayer starts GameOver once; boolFail makes sure the payout and fail sound run
+            // only once.
             if (DeathPlayer)
             {
+                StartCoroutine(GameOver());
                 DeathPlayer = false;
             }
         }
         else if (Score>=TotalCash)
         {
-            // A new LevelComplete coroutine starts on every frame the target is met; each one
-            // waits three real seconds and sets Pnl again, so they all end in the same state.
-            StartCoroutine(LevelComplete());
+            // LevelComplete starts once, on the first frame the target is met.
+            if (!boolWin)
+            {
+                StartCoroutine(LevelComplete());
+                boolWin = true;
+            }
             // Unlocking only moves forward when the replayed level is the newest unlocked one, so
             // replaying an old level never skips ahead. The check runs every frame while Score
             // stays at or above the target, so the count goes up once and then stops matching.
             if(PlayerPrefs.GetInt("ToatalUnlockLevels")== PlayerPrefs.GetInt("LevelNumber"))
             PlayerPrefs.SetInt("ToatalUnlockLevels", PlayerPrefs.GetInt("ToatalUnlockLevels")+1);
         }
-        // This runs every frame and writes the unlock key for the level after MenuManager.LevelNo,
-        // whatever the outcome; it only covers LevelNo 1 to 14.
+        // Once the level is cleared and its Complete panel shows, this writes the unlock key for
+        // the level after MenuManager.LevelNo; it only covers LevelNo 1 to 14.
+        if (Pnl != "CompletePnl")
+            return;
         if (MenuManager.LevelNo == 1)
         {
             PlayerPrefs.SetInt("level2", 1);
@@ -782,9 +786,11 @@ public class GamePlay : MonoBehaviour
             NextButton.SetActive(false);
         }
         // The rating prompt appears only on even-numbered levels until the player has rated; it
-        // freezes time and leaves Pnl alone until Rate or RateNo sets it.
+        // freezes time, and Pnl "RatePnl" (no case in Update) keeps the game panel's case from
+        // undoing that until Rate or RateNo sets it.
         if (PlayerPrefs.GetInt("LevelNumber") % 2 == 0 && PlayerPrefs.GetInt("RateUs") == 0)
         {
+            Pnl = "RatePnl";
             Time.timeScale = 0;
             RatePnl.SetActive(true);
         }

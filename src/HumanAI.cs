@@ -25,8 +25,9 @@ public class HumanAI : MonoBehaviour
 
     void Update()
     {
-        // Within 0.7 units of the target counts as arrived and sets the next point.
-        if (agent.remainingDistance < 0.7f)
+        // Within 0.7 units of the target counts as arrived and sets the next point; while a new
+        // path is pending, the remaining distance is not yet its own.
+        if (!agent.pathPending && agent.remainingDistance < 0.7f)
             NextPoint();
 
     }

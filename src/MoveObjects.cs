@@ -42,8 +42,9 @@ public class MoveObjects : MonoBehaviour
         
 
         // Choose the next destination point when the agent gets
-        // close to the current one. 
-        if (agent.remainingDistance < 0.5f)
+        // close to the current one, once its path is ready; a stopped (disabled) agent is
+        // not asked.
+        if (agent.enabled && !agent.pathPending && agent.remainingDistance < 0.5f)
         {
             GotoNextPoint();
         }
@@ -67,8 +68,7 @@ public class MoveObjects : MonoBehaviour
             }
 
             wheelRotateScript.enabled = false;
-            // Disabling the agent halts movement; Update's remainingDistance check then runs on a
-            // disabled agent.
+            // Disabling the agent halts movement until the exit.
             agent.enabled = false;
         }
     }
@@ -82,8 +82,8 @@ public class MoveObjects : MonoBehaviour
                 transform.GetChild(a).GetComponent<wheelRotate>().enabled = true;
             }
 
-            // Re-enabling restores movement, but the global wheelRotate disabled on entry stays
-            // off.
+            // Re-enabling restores movement and the wheelRotate disabled on entry.
+            wheelRotateScript.enabled = true;
             agent.enabled = true;
         }
     }

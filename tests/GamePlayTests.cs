@@ -93,10 +93,12 @@ public class GamePlayTests : GameTest
         Run("click GamePlay.Resume", "frames 40");
         Assert.True(Shown("CompletePnl"));
 
-        // Even levels ask for a rating until the player has rated.
+        // Even levels ask for a rating until the player has rated, and the prompt holds time, also
+        // after a pause and resume.
         Level(2);
-        Run("set GamePlay.Score 90", "frames 40");
+        Run("click GamePlay.pause", "frames 1", "click GamePlay.Resume", "frames 1", "set GamePlay.Score 90", "frames 40");
         Assert.True(Shown("RatePnl"));
+        Assert.Equal(0, Time.timeScale);
         Assert.False(Shown("CompletePnl"));
         Run("click GamePlay.RateNo", "frames 1");
         Assert.True(Shown("CompletePnl"));
@@ -177,8 +179,11 @@ public class GamePlayTests : GameTest
     [Fact]
     public void FixedSlips()
     {
-        Level(1);
-        Assert.Equal(1, PlayerPrefs.GetInt("level2"));
+        // The next level's unlock key is written once the level is cleared, not on entering it.
+        Level(3);
+        Assert.Equal(0, PlayerPrefs.GetInt("level4"));
+        Run("set GamePlay.Score 240", "frames 40");
+        Assert.Equal(1, PlayerPrefs.GetInt("level4"));
         Game.Timer = 119.8f;
         Run("frames 1");
         Assert.Equal(" 01 : 59", Text("TimerText"));

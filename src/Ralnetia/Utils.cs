@@ -10,10 +10,10 @@ namespace Ralnetia
             Vector3 side1, side2, point1, point2, point3, point4;
             Quaternion rotation;
 
-            // When normal points straight along forward, its cross product with forward is zero,
-            // so up is used instead. The side vector's length is normal.magnitude * radius: normal
-            // (0,0,2) with radius 1 gives (-2,0,0).
-            if (normal.normalized != Vector3.forward)
+            // When normal points straight along forward or back, its cross product with forward is
+            // zero, so up is used instead. The side vector's length is normal.magnitude * radius:
+            // normal (0,0,2) with radius 1 gives (-2,0,0).
+            if (normal.normalized != Vector3.forward && normal.normalized != Vector3.back)
                 side1 = Vector3.Cross(normal, Vector3.forward).normalized * normal.magnitude * radius;
             else
                 side1 = Vector3.Cross(normal, Vector3.up).normalized * normal.magnitude * radius;

@@ -10,6 +10,7 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
         public static Vector3 forward => new Vector3(0, 0, 1);
+        public static Vector3 back => new Vector3(0, 0, -1);
         public static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 right => new Vector3(1, 0, 0);
 
@@ -76,5 +77,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Floor(float f) => (float)Math.Floor(f);
+        public static float Max(float a, float b) => Math.Max(a, b);
     }
 }

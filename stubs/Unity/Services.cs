@@ -162,27 +162,34 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.AI
 {
-    /// <summary>No navmesh: while enabled, the agent moves straight to its destination.</summary>
+    /// <summary>
+    /// No navmesh: while enabled, the agent moves straight along its path. A destination set in one
+    /// frame gets its path in the next; till then pathPending is true and the old path is kept.
+    /// </summary>
     public class NavMeshAgent : Behaviour
     {
         const float speed = 3.5f;
         public bool autoBraking = true;
-        bool hasDestination;
-        Vector3 target;
+        public bool pathPending { get; private set; }
+        Vector3 requested;
+        Vector3? path;
+        int asked;
 
         public Vector3 destination
         {
-            get => hasDestination ? target : transform.position;
-            set { target = value; hasDestination = true; }
+            get => pathPending ? requested : path ?? transform.position;
+            set { requested = value; pathPending = true; asked = EngineHost.frame; }
         }
 
-        public float remainingDistance => (destination - transform.position).magnitude;
+        public float remainingDistance => ((path ?? transform.position) - transform.position).magnitude;
 
         void Update()
         {
-            var way = destination - transform.position;
+            if (pathPending && EngineHost.frame > asked) { path = requested; pathPending = false; }
+            var end = path ?? transform.position;
+            var way = end - transform.position;
             var step = speed * Time.deltaTime;
-            transform.position = way.magnitude <= step ? destination : transform.position + way.normalized * step;
+            transform.position = way.magnitude <= step ? end : transform.position + way.normalized * step;
         }
     }
 }
