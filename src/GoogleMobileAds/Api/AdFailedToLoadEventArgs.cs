@@ -4,17 +4,9 @@ namespace GoogleMobileAds.Api
 {
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public AdFailedToLoadEventArgs()
-        {
-        }
-
         /// <summary>
         /// Description of the load failure; null until something assigns it.
         /// </summary>
-        public string Message
-        {
-            get;
-            set;
-        }
+        public string Message { get; set; }
     }
 }

@@ -9,10 +9,6 @@ namespace Facebook.Unity.Example
         /// </summary>
         private string payProduct = string.Empty;
 
-        public Pay()
-        {
-
-        }
         protected override void GetGui()
         {
             this.LabelAndTextField("Product: ", ref this.payProduct);
