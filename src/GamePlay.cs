@@ -62,7 +62,7 @@ public class GamePlay : MonoBehaviour
     private string Pnl;
     private Text TimeText;
     private bool DeathPlayer;
-    private int TotalCash,LevelCash,failCash;
+    private int TargetCash,LevelCash,failCash;
     public Text TotalCashText, TotalfailText;
     public static bool NextButtonClicked;
     public AudioSource Gamesource;
@@ -137,7 +137,7 @@ public class GamePlay : MonoBehaviour
             // Level one gets a much longer limit of 640 seconds and a target of 100, and hides
             // fly, kick and punch until the tutorial shows them.
             Timer = 640;
-            TotalCash = 100;
+            TargetCash = 100;
             DEs = "Hello Super Hero Captain , You have to complete three tasks";
 
             DiscriptionText.text = DEs;
@@ -154,7 +154,7 @@ public class GamePlay : MonoBehaviour
         {
             MainTutorialObj.SetActive(false);
             Fly.SetActive(false);
-            TotalCash = 90;
+            TargetCash = 90;
             Timer = 240;
             DEs = "Hero, we believe in your super fighting skills fight with 3 dangerous enemies to clear this level.";
             DiscriptionText.text = DEs;
@@ -165,7 +165,7 @@ public class GamePlay : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("LevelNumber") == 3)
         {
-            TotalCash = 240;
+            TargetCash = 240;
             Timer = 240;
             Fly.gameObject.SetActive(true);
             Run.SetActive(true);
@@ -181,7 +181,7 @@ public class GamePlay : MonoBehaviour
         else if (PlayerPrefs.GetInt("LevelNumber") == 4)
         {
             MainTutorialObj.SetActive(false);
-            TotalCash = 120; Timer = 240;
+            TargetCash = 120; Timer = 240;
             Fly.gameObject.SetActive(true);
             DEs = "Flying is best ability of Super Hero Captain , Show your flying skills by moving through the rings";
             DiscriptionText.text = DEs;
@@ -194,7 +194,7 @@ public class GamePlay : MonoBehaviour
         {
             MainTutorialObj.SetActive(false);
             Run.SetActive(true);
-            TotalCash = 60;
+            TargetCash = 60;
             DEs = " Hero, we have an emergency somewhere in the city, please rescue the citizen to hospital immediately";
             DiscriptionText.text = DEs; Timer = 240;
             Fly.gameObject.SetActive(true);
@@ -207,7 +207,7 @@ public class GamePlay : MonoBehaviour
         else if (PlayerPrefs.GetInt("LevelNumber") == 6)
         {
             MainTutorialObj.SetActive(false);
-            TotalCash = 150; Timer = 210;
+            TargetCash = 150; Timer = 210;
             Fly.gameObject.SetActive(true);
             DEs = " City police is calling for support. Hero, we need you to help them out against gangsters.";
             DiscriptionText.text = DEs;
@@ -218,7 +218,7 @@ public class GamePlay : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("LevelNumber") == 7)
         {
-            TotalCash = 180;
+            TargetCash = 180;
             MainTutorialObj.SetActive(false);
             DEs = " Hero, its your duty to fly around the city and fight with criminals to provide safety";
             DiscriptionText.text = DEs;
@@ -231,7 +231,7 @@ public class GamePlay : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("LevelNumber") == 8)
         {
-            TotalCash = 150;
+            TargetCash = 150;
             Timer = 210;
             DEs = "Gangster Boss is continuously making trouble in the city. Hero, teach them a lesson by fighting with them and taking them down";
             DiscriptionText.text = DEs;
@@ -246,7 +246,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = "Hero, your task to complete this level is to rescue the citizen and fight with gangster boss";
             DiscriptionText.text = DEs;
-            TotalCash = 210; Timer = 210;
+            TargetCash = 210; Timer = 210;
             Fly.gameObject.SetActive(true);
             // Set Positions
             Player.transform.position = PlayerPoints[8].transform.position;
@@ -258,7 +258,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = "Lets have a final fight with Criminals in the given time to complete this super fighting mission";
             DiscriptionText.text = DEs;
-            TotalCash = 300; Timer = 300;
+            TargetCash = 300; Timer = 300;
             Fly.gameObject.SetActive(true);
             // Set Positions
             Player.transform.position = PlayerPoints[9].transform.position;
@@ -271,7 +271,7 @@ public class GamePlay : MonoBehaviour
             DEs = "Flying is best ability of Super Hero Captain , Show your flying skills by moving through the Rings";
             DiscriptionText.text = DEs;
             MainTutorialObj.SetActive(false);
-            TotalCash = 360;
+            TargetCash = 360;
             Timer = 400;
             // Show Fly Button
             Fly.gameObject.SetActive(true);
@@ -284,7 +284,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = "Hello Super Hero Captain , your task is to fight with Criminals to clear this level";
             DiscriptionText.text = DEs;
-            TotalCash = 240; Timer = 400;
+            TargetCash = 240; Timer = 400;
             Fly.gameObject.SetActive(true);
             MainTutorialObj.SetActive(false);
             // Set Positions
@@ -296,7 +296,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = "Flying is best ability of Super Hero Captain , Show your flying skills by moving through the Rings";
             DiscriptionText.text = DEs;
-            TotalCash = 540; Timer = 400;
+            TargetCash = 540; Timer = 400;
             // Show Fly Button
             Fly.gameObject.SetActive(true);
             // Set Positions
@@ -309,7 +309,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = "Hello Super Hero Captain , your task is to fight with enemies to clear this level";
             DiscriptionText.text = DEs;
-            TotalCash = 300; Timer = 400;
+            TargetCash = 300; Timer = 400;
             Fly.gameObject.SetActive(true);
             MainTutorialObj.SetActive(false);
             // Set Positions
@@ -321,7 +321,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = " City police is calling for support. Hero, We need you to help them out against gangsters";
             DiscriptionText.text = DEs;
-            TotalCash = 210; Timer = 400;
+            TargetCash = 210; Timer = 400;
             MainTutorialObj.SetActive(false);
             Fly.gameObject.SetActive(true);
             // Set Positions
@@ -331,7 +331,7 @@ public class GamePlay : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("LevelNumber") == 16)
         {
-            TotalCash = 720; Timer = 300;
+            TargetCash = 720; Timer = 300;
             MainTutorialObj.SetActive(false);
             Fly.gameObject.SetActive(true);
             DEs = " Flying is best ability of Super Hero Captain , Show your flying skills by moving through the points over city to complete this awesome level";
@@ -346,7 +346,7 @@ public class GamePlay : MonoBehaviour
             Fly.gameObject.SetActive(true);
             DEs = " Hero, we have an emergency somewhere in the city, please rescue the citizen to hospital immediately";
             DiscriptionText.text = DEs;
-            TotalCash = 270; Timer = 400;
+            TargetCash = 270; Timer = 400;
             Fly.gameObject.SetActive(true);
             MainTutorialObj.SetActive(false);
             // Set Positions
@@ -358,7 +358,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = " Hero, we believe in your super fighting skills fight with  dangerous enemies to clear this level";
             DiscriptionText.text = DEs;
-            TotalCash = 300; Timer = 400;
+            TargetCash = 300; Timer = 400;
             Fly.gameObject.SetActive(true);
             MainTutorialObj.SetActive(false);
             // Set Positions
@@ -370,7 +370,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = "Gangster Boss is continuously making trouble in the city. Hero, teach them a lesson by fighting with them and taking them down";
             DiscriptionText.text = DEs;
-            TotalCash = 150; Timer = 400;
+            TargetCash = 150; Timer = 400;
             Fly.gameObject.SetActive(true);
             MainTutorialObj.SetActive(false);
             // Set Positions
@@ -382,7 +382,7 @@ public class GamePlay : MonoBehaviour
         {
             DEs = " Flying is best ability of Super Hero Captain , Show your flying skills by moving through the points over city to complete this awesome level";
             DiscriptionText.text = DEs;
-            TotalCash = 870; Timer = 400;
+            TargetCash = 870; Timer = 400;
             Fly.gameObject.SetActive(true);
             MainTutorialObj.SetActive(false);
             // Set Positions
@@ -464,7 +464,7 @@ public class GamePlay : MonoBehaviour
         }
 
         Debug.Log("score is" + Score);
-        Debug.Log("Tcash is" + TotalCash);
+        Debug.Log("Tcash is" + TargetCash);
         Debug.Log("TcashSmall is" + totalcash);
         // Outside level one, combat buttons are shown only while the player is on the ground and
         // hidden while airborne.
@@ -572,7 +572,7 @@ public class GamePlay : MonoBehaviour
                 break;
         }
         // Losing is checked before winning, so a frame where health hits zero or time runs out
-        // never completes the level even if Score has reached TotalCash.
+        // never completes the level even if Score has reached TargetCash.
         if (sliderH.value <= 0 || Timer < 1)
         {
             // DeathPlayer starts GameOver once; boolFail makes sure the payout and fail sound run
@@ -583,7 +583,7 @@ public class GamePlay : MonoBehaviour
                 DeathPlayer = false;
             }
         }
-        else if (Score>=TotalCash)
+        else if (Score>=TargetCash)
         {
             // LevelComplete starts once, on the first frame the target is met.
             if (!boolWin)

@@ -242,15 +242,15 @@ public class MenuManager : MonoBehaviour
     /// The level number is stored before the scene load because the GamePlay scene reads it from
     /// PlayerPrefs.
     /// </summary>
-    public void playlevel(int a)
+    public void playlevel(int level)
     {
         pnl = "LoadingPnl";
 
         AdsManager.Instance.ShowAdmobInterstitial();
 
 
-        PlayerPrefs.SetInt("LevelNumber", a);
-        LevelNo = a;
+        PlayerPrefs.SetInt("LevelNumber", level);
+        LevelNo = level;
         // Async loading lets the loading panel show while the scene loads.
         SceneManager.LoadSceneAsync("GamePlay");
 

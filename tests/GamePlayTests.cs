@@ -13,7 +13,7 @@ public class GamePlayTests : GameTest
     {
         var timers = new[] { 640, 240, 240, 240, 240, 210, 210, 210, 210, 300, 400, 400, 400, 400, 400, 300, 400, 400, 400, 400 };
         var targets = new[] { 100, 90, 240, 120, 60, 150, 180, 150, 210, 300, 360, 240, 540, 300, 210, 720, 270, 300, 150, 870 };
-        var target = typeof(GamePlay).GetField("TotalCash", BindingFlags.NonPublic | BindingFlags.Instance);
+        var target = typeof(GamePlay).GetField("TargetCash", BindingFlags.NonPublic | BindingFlags.Instance);
         for (int n = 1; n <= 20; n++)
         {
             Level(n);
